@@ -91,8 +91,8 @@ namespace BinCalc
                         axFvxVideo1.GetErrReport(ref intErrCode);
                         MessageBox.Show("ビデオデバイスのオープンに失敗しました｡ ErrCode= " + intErrCode + "\r\n画像ファイルのみの利用になります。");
                         // Returning here leaves m_blnVideoOpened false and btnGrab disabled, so
-                        // FormClosed never calls CloseDevice. It also skips checking
-                        // radioDispMaster, so no display button starts selected.
+                        // FormClosed never calls CloseDevice.
+                        radioDispMaster.Checked = true;
                         return;
                     }
 
@@ -115,6 +115,7 @@ namespace BinCalc
                     {
                         axFvxVideo1.GetErrReport(ref intErrCode);
                         MessageBox.Show("ビデオの取込に失敗しました｡ ErrCode= " + intErrCode + "\r\n画像ファイルのみの利用になります。");
+                        radioDispMaster.Checked = true;
                         return;
                     }
 
@@ -296,7 +297,7 @@ namespace BinCalc
                         axFvxImageTemp.CopyTo(axFvxImageMaster.GetOcx());
 
                         // グレー画像を2値化
-                        axFvxChangeImage1.FixedLevel(axFvxImageMaster, axFvxImageMasterBin, m_intMasterBinLevel);
+                        axFvxChangeImage1.FixedLevel(axFvxImageMaster.GetOcx(), axFvxImageMasterBin.GetOcx(), m_intMasterBinLevel);
 
                         //マスタ画像を表示
                         axFvxDisplayEx1.DrawImage(axFvxImageMasterBin.GetOcx());
@@ -307,7 +308,7 @@ namespace BinCalc
                         axFvxImageTemp.CopyTo(axFvxImageSrc.GetOcx());
 
                         // グレー画像を2値化
-                        axFvxChangeImage1.FixedLevel(axFvxImageSrc, axFvxImageSrcBin, m_intSrcBinLevel);
+                        axFvxChangeImage1.FixedLevel(axFvxImageSrc.GetOcx(), axFvxImageSrcBin.GetOcx(), m_intSrcBinLevel);
 
                         //処理対象画像を表示
                         axFvxDisplayEx1.DrawImage(axFvxImageSrcBin.GetOcx());
