@@ -95,6 +95,26 @@ namespace BinCalc.Tests
         }
 
         [Fact]
+        public void ShowPropertyPage_ChangedColorChangesExpand()
+        {
+            AxFvxBinFilter filter = Host();
+
+            // プロパティページの表で色を黒に変えて OK
+            using (new Ui(f =>
+            {
+                PropertyGrid grid = f.Controls.OfType<PropertyGrid>().Single();
+                System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)["Color"].SetValue(grid.SelectedObject, COLOR_TYPE.COLOR_BLACK);
+                ((Button)f.AcceptButton).PerformClick();
+            }))
+            {
+                filter.ShowPropertyPage();
+            }
+
+            Assert.Equal(COLOR_TYPE.COLOR_BLACK, filter.Color);
+            Assert.Equal(new[] { "000", "000", "000" }, Filter(filter, filter.Expand, "000", "010", "000"));
+        }
+
+        [Fact]
         public void SolodelAndBfilter_KeepWhatTheirWindowsSay()
         {
             AxFvxBinFilter filter = Host();
