@@ -2,6 +2,7 @@
 // MakeROIDialog は画像と xs, ys, xe, ye の4つの数値欄を持つモーダルダイアログを開く。
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using FVDATASLib;
 using FVXCOMIMAGELib;
@@ -10,8 +11,8 @@ namespace AxFVXCOMROILib
 {
     public class AxFvxROI : AxHost
     {
-        // 指定された矩形(入力されたままの順)
-        private readonly FvRectangle m_Rect = new FvRectangleClass();
+        // 指定された矩形 xs, ys, xe, ye(入力されたままの順)
+        private double[] m_dblRect = new double[4];
 
         private int m_intCheckRectangle;
 
@@ -32,34 +33,27 @@ namespace AxFVXCOMROILib
         public virtual void SetRectangle(object pIData)
         {
             FvRectangle rect = (FvRectangle)pIData;
-            m_Rect.xs = rect.xs;
-            m_Rect.ys = rect.ys;
-            m_Rect.xe = rect.xe;
-            m_Rect.ye = rect.ye;
+            m_dblRect = new[] { rect.xs, rect.ys, rect.xe, rect.ye };
         }
 
         public virtual void GetRectangle(object pIData)
         {
             FvRectangle rect = (FvRectangle)pIData;
-            rect.xs = m_Rect.xs;
-            rect.ys = m_Rect.ys;
-            rect.xe = m_Rect.xe;
-            rect.ye = m_Rect.ye;
+            rect.xs = m_dblRect[0];
+            rect.ys = m_dblRect[1];
+            rect.xe = m_dblRect[2];
+            rect.ye = m_dblRect[3];
         }
 
         // OK で result=1、キャンセルで0
         public virtual void MakeROIDialog(object pIFvxImage, ref int result)
         {
             FvxImage image = (FvxImage)pIFvxImage;
-            if (m_Rect.xs == -1)
+            if (m_dblRect[0] == -1)
             {
-                m_Rect.xs = 0;
-                m_Rect.ys = 0;
-                m_Rect.xe = image.ImageWidth - 1;
-                m_Rect.ye = image.ImageHeight - 1;
+                m_dblRect = new double[] { 0, 0, image.ImageWidth - 1, image.ImageHeight - 1 };
             }
             string[] names = { "xs", "ys", "xe", "ye" };
-            double[] values = { m_Rect.xs, m_Rect.ys, m_Rect.xe, m_Rect.ye };
             NumericUpDown[] numbers = new NumericUpDown[4];
 
             using (Form dialog = new Form())
@@ -73,7 +67,7 @@ namespace AxFVXCOMROILib
                     int top = image.ImageHeight + 20;
                     dialog.Controls.Add(new Label { Text = names[i], Location = new Point(10 + i * 75, top + 3), AutoSize = true });
                     numbers[i] = new NumericUpDown { Name = names[i], Minimum = -99999, Maximum = 99999, DecimalPlaces = UsePoint ? 1 : 0, Location = new Point(30 + i * 75, top), Width = 50 };
-                    numbers[i].Value = (decimal)values[i];
+                    numbers[i].Value = (decimal)m_dblRect[i];
                     dialog.Controls.Add(numbers[i]);
                 }
                 Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(10, image.ImageHeight + 50) };
@@ -87,13 +81,10 @@ namespace AxFVXCOMROILib
             }
             if (result == 1)
             {
-                m_Rect.xs = (double)numbers[0].Value;
-                m_Rect.ys = (double)numbers[1].Value;
-                m_Rect.xe = (double)numbers[2].Value;
-                m_Rect.ye = (double)numbers[3].Value;
+                m_dblRect = numbers.Select(n => (double)n.Value).ToArray();
             }
-            m_intCheckRectangle = (Inside(m_Rect.xs, image.ImageWidth) && Inside(m_Rect.xe, image.ImageWidth)
-                && Inside(m_Rect.ys, image.ImageHeight) && Inside(m_Rect.ye, image.ImageHeight)) ? 1 : 0;
+            m_intCheckRectangle = (Inside(m_dblRect[0], image.ImageWidth) && Inside(m_dblRect[2], image.ImageWidth)
+                && Inside(m_dblRect[1], image.ImageHeight) && Inside(m_dblRect[3], image.ImageHeight)) ? 1 : 0;
         }
 
         private static bool Inside(double value, int size)
