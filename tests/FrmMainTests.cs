@@ -74,8 +74,15 @@ namespace BinCalc.Tests
             Assert.Equal(Ui.Pixels(512, 480, (x, y) => (x >= 256) ? 1 : 0), Ui.Image(form, "axFvxImageMasterBin").Pixels);
             Assert.Equal(Ui.Pixels(512, 480, (x, y) => (y * 255 / 479 >= 128) ? 1 : 0), Ui.Image(form, "axFvxImageSrcBin").Pixels);
 
+            // 閾値の欄が空でも読み込める
+            Ui.Find<TextBox>(form, "txtBinLevel").Text = "";
             Click(form, "btnLoadImage", Ui.FileName(Ui.Bmp(512, 480, 1, (x, y) => (x + y) % 2)));
             Assert.Equal(Ui.Pixels(512, 480, (x, y) => (x + y) % 2), Ui.Image(form, "axFvxImageSrcBin").Pixels);
+
+            // 取り消すと前のファイルを読み直さない
+            Ui.Find<RadioButton>(form, "radioDispMaster").PerformClick();
+            Click(form, "btnLoadImage", Ui.FileName(null));
+            Assert.Equal(Ui.Pixels(512, 480, (x, y) => (x >= 256) ? 1 : 0), Ui.Image(form, "axFvxImageMasterBin").Pixels);
             form.Close();
         }
 
@@ -97,6 +104,12 @@ namespace BinCalc.Tests
             keyPress.Invoke(txtBinLevel, new object[] { digit });
             Assert.True(letter.Handled);
             Assert.False(digit.Handled);
+
+            // 欄を空にして切り替えても、処理対象画像の閾値は128のまま
+            txtBinLevel.Text = "";
+            Ui.Find<RadioButton>(form, "radioDispSrc").PerformClick();
+            Assert.Equal("128", txtBinLevel.Text);
+            Assert.Equal(Ui.Pixels(512, 480, (x, y) => (y * 255 / 479 >= 128) ? 1 : 0), Ui.Image(form, "axFvxImageSrcBin").Pixels);
             form.Close();
         }
 
@@ -142,6 +155,9 @@ namespace BinCalc.Tests
             string path = Ui.TempFile("saved.bmp");
 
             Click(form, "btnSaveImage", Ui.FileName(path));
+            // 取り消すと前のファイルに上書きしない
+            Ui.Find<RadioButton>(form, "radioDispMaster").PerformClick();
+            Click(form, "btnSaveImage", Ui.FileName(null));
 
             Assert.Equal(1, File.ReadAllBytes(path)[28]);
             FvxImage saved = new FvxImage();
@@ -163,7 +179,7 @@ namespace BinCalc.Tests
             Click(form, "btnLoadImage", Ui.FileName(text), Ui.Message(m => error = m));
 
             Assert.Equal("512*480 1/8bitグレイの画像ではありません｡", warning);
-            Assert.Equal(new byte[512 * 480], Ui.Image(form, "axFvxImageMasterBin").Pixels);
+            Assert.Empty(Ui.Image(form, "axFvxImageMasterBin").Pixels);
             Assert.Equal("読込みに失敗しました｡ ErrCode= " + AxFVXCOMFILEACCESSLib.AxFvxFileAccess.ERR_FORMAT, error);
             form.Close();
         }
@@ -177,6 +193,8 @@ namespace BinCalc.Tests
             FvxImage master = Ui.Image(form, "axFvxImageMaster");
             byte[] first = master.Pixels.ToArray();
 
+            // 閾値の欄が空なら覚えている閾値で取り込む
+            Ui.Find<TextBox>(form, "txtBinLevel").Text = "";
             Click(form, "btnGrab");
 
             Assert.NotEqual(first, master.Pixels);

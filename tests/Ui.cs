@@ -74,7 +74,7 @@ namespace BinCalc.Tests
             return form;
         }
 
-        // ファイルダイアログにファイル名を入れて開く/保存する
+        // ファイルダイアログにファイル名を入れて開く/保存する(null は取り消す)
         public static Action<Form> FileName(string path)
         {
             return f =>
@@ -84,6 +84,11 @@ namespace BinCalc.Tests
                 {
                     System.Threading.Thread.Sleep(20);
                     Application.DoEvents();
+                }
+                if (path == null)
+                {
+                    ((Button)f.CancelButton).PerformClick();
+                    return;
                 }
                 f.ActiveControl.Text = path;
                 ((Button)f.AcceptButton).PerformClick();

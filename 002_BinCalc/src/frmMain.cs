@@ -114,6 +114,7 @@ namespace BinCalc
                     catch (Exception ex)
                     {
                         axFvxVideo1.GetErrReport(ref intErrCode);
+                        axFvxVideo1.CloseDevice();
                         MessageBox.Show("ビデオの取込に失敗しました｡ ErrCode= " + intErrCode + "\r\n画像ファイルのみの利用になります。");
                         radioDispMaster.Checked = true;
                         return;
@@ -170,8 +171,8 @@ namespace BinCalc
         private void btnGrab_Click(object sender, EventArgs e)
         {
 
-            // 2値化の閾値
-            int intBinLevel = Convert.ToInt32(txtBinLevel.Text);
+            // 2値化の閾値(表示中の画像のもの。入力欄が空でも使える)
+            int intBinLevel = (radioDispMaster.Checked == true) ? m_intMasterBinLevel : m_intSrcBinLevel;
 
 
             // 画像バッファをビデオ補正
@@ -225,11 +226,14 @@ namespace BinCalc
             // BMPファイルを表示
             openFileDialog1.Filter = "bitmap file(*.bmp)|*.bmp";
             openFileDialog1.DefaultExt = "*.bmp";
-            openFileDialog1.ShowDialog();
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
 
 
-            // 2値化の閾値
-            int intBinLevel = Convert.ToInt32(txtBinLevel.Text);
+            // 2値化の閾値(表示中の画像のもの。入力欄が空でも使える)
+            int intBinLevel = (radioDispMaster.Checked == true) ? m_intMasterBinLevel : m_intSrcBinLevel;
 
 
             if (openFileDialog1.FileName.Length > 0)
@@ -261,6 +265,7 @@ namespace BinCalc
                     axFvxImageTemp.ImageType = FVXCOMIMAGELib.FVXIMAGE_IMAGE_TYPE.FVXIMAGE_TYPE_GREY;
                     axFvxImageTemp.ImageWidth = 512;
                     axFvxImageTemp.ImageHeight = 480;
+                    return;
                 }
 
                 // 1bit画像の場合
@@ -293,7 +298,7 @@ namespace BinCalc
                     if (radioDispMaster.Checked == true)
                     {
                         // The 8-bit bitmap replaces the grey image and is thresholded at the
-                        // stored level for this view, not at the number parsed from the text box.
+                        // stored level for this view.
                         axFvxImageTemp.CopyTo(axFvxImageMaster.GetOcx());
 
                         // グレー画像を2値化
@@ -394,7 +399,10 @@ namespace BinCalc
             //BMPファイルを表示
             saveFileDialog1.Filter = "bitmap file(*.bmp)|*.bmp";
             saveFileDialog1.DefaultExt = "*.bmp";
-            saveFileDialog1.ShowDialog();
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
 
 
             if (saveFileDialog1.FileName.Length > 0)
@@ -493,8 +501,11 @@ namespace BinCalc
             //マスタ画像を表示
             axFvxDisplayEx1.DrawImage(axFvxImageMasterBin.GetOcx());
 
-            // 2値化の閾値表示
-            txtBinLevel.Text = Convert.ToString(m_intMasterBinLevel);
+            // 2値化の閾値表示(選択が外れた時は書かない)
+            if (radioDispMaster.Checked == true)
+            {
+                txtBinLevel.Text = Convert.ToString(m_intMasterBinLevel);
+            }
 
             btnLoadImage.Enabled = true;
             btnExeRegion.Enabled = true;
@@ -514,8 +525,11 @@ namespace BinCalc
             //処理対象画像を表示
             axFvxDisplayEx1.DrawImage(axFvxImageSrcBin.GetOcx());
 
-            // 2値化の閾値表示
-            txtBinLevel.Text = Convert.ToString(m_intSrcBinLevel);
+            // 2値化の閾値表示(選択が外れた時は書かない)
+            if (radioDispSrc.Checked == true)
+            {
+                txtBinLevel.Text = Convert.ToString(m_intSrcBinLevel);
+            }
 
             btnLoadImage.Enabled = true;
             btnExeRegion.Enabled = true;
