@@ -232,10 +232,6 @@ namespace BinCalc
             }
 
 
-            // 2値化の閾値(表示中の画像のもの。入力欄が空でも使える)
-            int intBinLevel = (radioDispMaster.Checked == true) ? m_intMasterBinLevel : m_intSrcBinLevel;
-
-
             if (openFileDialog1.FileName.Length > 0)
             {
                 int intErrCode = 0;
@@ -564,7 +560,6 @@ namespace BinCalc
             if (txtBinLevel.Text.Length != 0)
             {
 
-                int intLen = txtBinLevel.Text.Length;
                 int intNum;
 
                 // When parsing fails, for example on pasted text or a number too big for int,
